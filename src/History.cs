@@ -10,7 +10,7 @@ namespace BRARANIX
     using System.Threading;
     using System.Windows.Forms;
     using System.Windows.Forms.DataVisualization.Charting;
-    using Live;
+    using static Live;
 
     public class History : UserControl
     {

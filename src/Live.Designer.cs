@@ -21,6 +21,7 @@ namespace BRARANIX
         private Panel panel2;
         private ToolStripMenuItem clearToolStripMenuItem;
         private ToolStripMenuItem modifyToolStripMenuItem;
+        private ToolStripMenuItem toolStripMenuItem1;
 
         protected override void Dispose(bool disposing)
         {
@@ -46,6 +47,7 @@ namespace BRARANIX
             this.dgvContextMenuStrip = new ContextMenuStrip(this.components);
             this.clearToolStripMenuItem = new ToolStripMenuItem();
             this.modifyToolStripMenuItem = new ToolStripMenuItem();
+            this.toolStripMenuItem1 = new ToolStripMenuItem();
             this.splitContainer1 = new SplitContainer();
             this.pictureBox1 = new PictureBox();
             this.button3 = new Button();
@@ -123,7 +125,8 @@ namespace BRARANIX
             this.dgvContextMenuStrip.ImageScalingSize = new Size(24, 24);
             this.dgvContextMenuStrip.Items.AddRange(new ToolStripItem[] {
             this.clearToolStripMenuItem,
-            this.modifyToolStripMenuItem});
+            this.modifyToolStripMenuItem,
+            this.toolStripMenuItem1});
             this.dgvContextMenuStrip.Name = "dgvContextMenuStrip";
             resources.ApplyResources(this.dgvContextMenuStrip, "dgvContextMenuStrip");
             // 
@@ -136,6 +139,12 @@ namespace BRARANIX
             // 
             this.modifyToolStripMenuItem.Name = "modifyToolStripMenuItem";
             resources.ApplyResources(this.modifyToolStripMenuItem, "modifyToolStripMenuItem");
+            // 
+            // toolStripMenuItem1
+            // 
+            this.toolStripMenuItem1.Name = "toolStripMenuItem1";
+            resources.ApplyResources(this.toolStripMenuItem1, "toolStripMenuItem1");
+            this.toolStripMenuItem1.Click += new System.EventHandler(this.toolStripMenuItem1_Click);
             // 
             // splitContainer1
             // 
@@ -196,6 +205,7 @@ namespace BRARANIX
             this.Controls.Add(this.textBox4);
             this.Controls.Add(this.dataGridView2);
             this.Name = "Live";
+            this.Load += new System.EventHandler(this.Live_Load);
             this.VisibleChanged += new System.EventHandler(this.Live_VisibleChanged);
             ((ISupportInitialize)this.dataGridView2).EndInit();
             this.dgvContextMenuStrip.ResumeLayout(false);

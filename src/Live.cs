@@ -357,7 +357,7 @@ namespace BRARANIX
         /// through the text branch. Numeric, DateTime and bool values are written as typed only
         /// when a cell holds such an object.
         /// </summary>
-        private void ExportDataGridViewToExcel(DataGridView dgv)
+        internal static void ExportDataGridViewToExcel(DataGridView dgv)
         {
             if (dgv.Rows.Count == 0)
             {
