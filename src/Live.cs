@@ -803,8 +803,10 @@ namespace BRARANIX
                 }
 
                 // 2. البحث عن الحدود البينية
-                int boundaryStart = IndexOfSequence(currentBuffer, crlfBoundaryBytes, 0);
-                bool isInitialBoundary = false;
+                // A buffer that opens with the bare boundary holds the stream's first part, which
+                // must be cut before the delimiter that follows it.
+                bool isInitialBoundary = IndexOfSequence(currentBuffer, boundaryBytes, 0) == 0;
+                int boundaryStart = isInitialBoundary ? 0 : IndexOfSequence(currentBuffer, crlfBoundaryBytes, 0);
 
                 if (boundaryStart == -1)
                 {

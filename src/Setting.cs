@@ -34,7 +34,7 @@ namespace BRARANIX
             _cameras = File.Exists(filePath)
                 ? JsonConvert.DeserializeObject<List<ADDcamera>>(File.ReadAllText(filePath)) ?? new List<ADDcamera>()
                 : new List<ADDcamera>();
-            listBox1.DataSource = _cameras;
+            listBox1.Items.AddRange(_cameras.ToArray());
         }
 
         private void buttonAdd_Click(object sender, EventArgs e)
@@ -49,6 +49,7 @@ namespace BRARANIX
                 Password = textBoxPassword.Text
             };
             _cameras.Add(camera);
+            listBox1.Items.Add(camera);
             SaveCameras();
             CameraAdded?.Invoke(camera);
         }
@@ -58,6 +59,7 @@ namespace BRARANIX
             if (!(listBox1.SelectedItem is ADDcamera camera)) return;
 
             _cameras.Remove(camera);
+            listBox1.Items.Remove(camera);
             SaveCameras();
             CameraDeleted?.Invoke(camera.Name);
         }
@@ -65,9 +67,6 @@ namespace BRARANIX
         private void SaveCameras()
         {
             File.WriteAllText(CamerfileeHelper.GetFilePath(), JsonConvert.SerializeObject(_cameras, Formatting.Indented));
-            // Rebinding the same list is what refreshes the box.
-            listBox1.DataSource = null;
-            listBox1.DataSource = _cameras;
         }
 
         public static class CamerfileeHelper
