@@ -3,6 +3,7 @@
 using System;
 using System.ComponentModel;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using LibVLCSharp.Shared;
 
@@ -37,6 +38,7 @@ namespace Vlc.DotNet.Forms
 
         public void Play(Uri uri, params string[] options)
         {
+            WaitWhileOpening();
             using (var media = new Media(libVlc, uri, options))
             {
                 mediaPlayer.Play(media);
@@ -45,7 +47,18 @@ namespace Vlc.DotNet.Forms
 
         public void Stop()
         {
-            mediaPlayer?.Stop();
+            if (mediaPlayer == null) return;
+            WaitWhileOpening();
+            mediaPlayer.Stop();
+        }
+
+        /// <summary>
+        /// libvlc hangs when a media is stopped, or replaced, while its SAT>IP module is still
+        /// opening the stream, so both wait (a few seconds at most) for the opening to end.
+        /// </summary>
+        private void WaitWhileOpening()
+        {
+            SpinWait.SpinUntil(() => mediaPlayer.State != VLCState.Opening, 5000);
         }
 
         public void TakeSnapshot(FileInfo file, uint width, uint height)
@@ -68,7 +81,7 @@ namespace Vlc.DotNet.Forms
         {
             if (disposing && mediaPlayer != null)
             {
-                mediaPlayer.Stop();
+                Stop();
                 mediaPlayer.Dispose();
                 libVlc.Dispose();
                 mediaPlayer = null;
