@@ -1,7 +1,6 @@
 // Replacement for Vlc.DotNet.Forms.VlcControl, which NuGet does not serve. It keeps only the
 // members that BRARANIX.Live calls and hands the work on to LibVLCSharp and the system's libvlc.
 using System;
-using System.ComponentModel;
 using System.IO;
 using System.Threading;
 using System.Windows.Forms;
@@ -9,7 +8,7 @@ using LibVLCSharp.Shared;
 
 namespace Vlc.DotNet.Forms
 {
-    public class VlcControl : Control, ISupportInitialize
+    public class VlcControl : Control
     {
         private LibVLC libVlc;
         private MediaPlayer mediaPlayer;
@@ -21,10 +20,6 @@ namespace Vlc.DotNet.Forms
         public DirectoryInfo VlcLibDirectory { get; set; }
 
         public bool IsPlaying => mediaPlayer != null && mediaPlayer.IsPlaying;
-
-        public void BeginInit()
-        {
-        }
 
         /// <summary>
         /// Loads libvlc and creates the player that draws into this control.
