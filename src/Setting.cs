@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Newtonsoft.Json;
 
@@ -16,8 +17,6 @@ namespace BRARANIX
         public event Action<ADDcamera> CameraAdded;
         public event Action<string> CameraDeleted;
 
-        private readonly List<ADDcamera> _cameras;
-
         private ListBox listBox1;
         private TextBox textBoxName;
         private TextBox textBoxIP;
@@ -31,10 +30,10 @@ namespace BRARANIX
             InitializeComponent();
 
             string filePath = CamerfileeHelper.GetFilePath();
-            _cameras = File.Exists(filePath)
-                ? JsonConvert.DeserializeObject<List<ADDcamera>>(File.ReadAllText(filePath)) ?? new List<ADDcamera>()
-                : new List<ADDcamera>();
-            listBox1.Items.AddRange(_cameras.ToArray());
+            if (File.Exists(filePath))
+            {
+                listBox1.Items.AddRange((JsonConvert.DeserializeObject<List<ADDcamera>>(File.ReadAllText(filePath)) ?? new List<ADDcamera>()).ToArray());
+            }
         }
 
         private void buttonAdd_Click(object sender, EventArgs e)
@@ -48,7 +47,6 @@ namespace BRARANIX
                 Username = textBoxUsername.Text,
                 Password = textBoxPassword.Text
             };
-            _cameras.Add(camera);
             listBox1.Items.Add(camera);
             SaveCameras();
             CameraAdded?.Invoke(camera);
@@ -58,15 +56,17 @@ namespace BRARANIX
         {
             if (!(listBox1.SelectedItem is ADDcamera camera)) return;
 
-            _cameras.Remove(camera);
             listBox1.Items.Remove(camera);
             SaveCameras();
             CameraDeleted?.Invoke(camera.Name);
         }
 
+        /// <summary>
+        /// The list box holds the cameras; the file is written from it.
+        /// </summary>
         private void SaveCameras()
         {
-            File.WriteAllText(CamerfileeHelper.GetFilePath(), JsonConvert.SerializeObject(_cameras, Formatting.Indented));
+            File.WriteAllText(CamerfileeHelper.GetFilePath(), JsonConvert.SerializeObject(listBox1.Items.Cast<ADDcamera>().ToList(), Formatting.Indented));
         }
 
         public static class CamerfileeHelper
