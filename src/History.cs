@@ -302,7 +302,7 @@ namespace BRARANIX
 
                         case "blue":
                             e.CellStyle.ForeColor = Color.White;
-                            e.CellStyle.BackColor = Color.Black;
+                            e.CellStyle.BackColor = Color.Blue;
                             break;
 
                         case "green":

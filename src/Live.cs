@@ -534,7 +534,7 @@ namespace BRARANIX
                                 break;
                             case "blue":
                                 plateCell.Style.ForeColor = Color.White;
-                                plateCell.Style.BackColor = Color.Black;
+                                plateCell.Style.BackColor = Color.Blue;
                                 break;
                             case "green":
                                 plateCell.Style.ForeColor = Color.Green;
@@ -1000,14 +1000,15 @@ namespace BRARANIX
             try
             {
                 using (MemoryStream ms = new MemoryStream(imageData))
+                using (Image decoded = Image.FromStream(ms))
                 {
-                    Image img = Image.FromStream(ms);
+                    Image img = new Bitmap(decoded); // Copy while the stream is still open
 
                     this.BeginInvoke(new Action(() =>
                     {
                         // Assume 'pictureBox1' is your PictureBox component
                         pictureBox1.Image?.Dispose(); // Dispose previous image
-                        pictureBox1.Image = (Image)img.Clone(); // Clone to avoid issues with Image.FromStream
+                        pictureBox1.Image = img;
                     }));
                 }
             }
