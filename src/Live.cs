@@ -330,7 +330,7 @@ namespace BRARANIX
         // A dedicated loader for Live.cs to avoid conflicts with CameraManagementForm.LoadCamerasFromFile
         private List<ADDcamera> LoadCamerasFromFileMainForm()
         {
-            string filePath = Setting.CamerfileeHelper.GetFilePath();
+            string filePath = Setting.CameraFileHelper.GetFilePath();
             // A missing file, unreadable JSON or a JSON null all yield an empty list.
             if (!System.IO.File.Exists(filePath)) return new List<ADDcamera>();
 

@@ -29,7 +29,7 @@ namespace BRARANIX
         {
             InitializeComponent();
 
-            string filePath = CamerfileeHelper.GetFilePath();
+            string filePath = CameraFileHelper.GetFilePath();
             if (File.Exists(filePath))
             {
                 listBox1.Items.AddRange((JsonConvert.DeserializeObject<List<ADDcamera>>(File.ReadAllText(filePath)) ?? new List<ADDcamera>()).ToArray());
@@ -66,10 +66,10 @@ namespace BRARANIX
         /// </summary>
         private void SaveCameras()
         {
-            File.WriteAllText(CamerfileeHelper.GetFilePath(), JsonConvert.SerializeObject(listBox1.Items.Cast<ADDcamera>().ToList(), Formatting.Indented));
+            File.WriteAllText(CameraFileHelper.GetFilePath(), JsonConvert.SerializeObject(listBox1.Items.Cast<ADDcamera>().ToList(), Formatting.Indented));
         }
 
-        public static class CamerfileeHelper
+        public static class CameraFileHelper
         {
             /// <summary>
             /// The cameras file sits beside the database in the 'ANPR Data' folder.

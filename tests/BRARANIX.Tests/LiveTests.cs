@@ -22,7 +22,7 @@ namespace BRARANIX.Tests
 
         private static void WriteCameras(params ADDcamera[] cameras)
         {
-            File.WriteAllText(Setting.CamerfileeHelper.GetFilePath(), JsonConvert.SerializeObject(cameras));
+            File.WriteAllText(Setting.CameraFileHelper.GetFilePath(), JsonConvert.SerializeObject(cameras));
         }
 
         private static ADDcamera Gate(string name) => new ADDcamera { Name = name, IP = "127.0.0.1", Username = "admin", Password = "secret" };

@@ -27,7 +27,7 @@ namespace BRARANIX.Tests
         private static string Names(IEnumerable<ADDcamera> cameras) => string.Join(",", cameras.Select(c => c.Name));
 
         private static List<ADDcamera> CamerasFile() =>
-            JsonConvert.DeserializeObject<List<ADDcamera>>(File.ReadAllText(Setting.CamerfileeHelper.GetFilePath()));
+            JsonConvert.DeserializeObject<List<ADDcamera>>(File.ReadAllText(Setting.CameraFileHelper.GetFilePath()));
 
         [Fact]
         public void ACameraAddedOrDeletedInSettingsIsListedInLive()
@@ -72,7 +72,7 @@ namespace BRARANIX.Tests
                 // A blank name adds nothing, and Delete with nothing selected deletes nothing.
                 Add(setting, "   ");
                 Ui.Click(setting, "buttonDelete_Click");
-                Assert.False(File.Exists(Setting.CamerfileeHelper.GetFilePath()));
+                Assert.False(File.Exists(Setting.CameraFileHelper.GetFilePath()));
                 Assert.Empty(events);
 
                 Add(setting, " Gate 1 ", " 127.0.0.2 ", " p w ");
