@@ -361,9 +361,9 @@ namespace BRARANIX
         {
             if (dgv.Rows.Count == 0)
             {
-                string caption = MessageHelper.GetMessage("excel1");
-                string msgBox = MessageHelper.GetMessage("excel2");
-                MessageBox.Show(caption, msgBox, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                string message = MessageHelper.GetMessage("excel1");
+                string caption = MessageHelper.GetMessage("excel2");
+                MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
 
@@ -463,9 +463,9 @@ namespace BRARANIX
                         {
                             workbook.Write(fileStream);
                         }
-                        string caption = MessageHelper.GetMessage("excel8");
-                        string msgBox = MessageHelper.GetMessage("success1");
-                        MessageBox.Show(caption, msgBox, MessageBoxButtons.OK, MessageBoxIcon.Information);
+                        string message = MessageHelper.GetMessage("excel8");
+                        string caption = MessageHelper.GetMessage("success1");
+                        MessageBox.Show(message, caption, MessageBoxButtons.OK, MessageBoxIcon.Information);
                     }
                     catch (Exception ex)
                     {
@@ -1148,7 +1148,7 @@ namespace BRARANIX
             string plateSize = eventData.TryGetValue($"{relevantEventPrefix}.TrafficCar.PlateSize", out string plateSizeValue) ? plateSizeValue : "Unknown";
 
             // 7- VehicleColor
-            string vehicleColor = eventData.TryGetValue($"{relevantEventPrefix}.TrafficCar.VehicleColor", out string vehicleCoolorValue) ? vehicleCoolorValue : "Unknown";
+            string vehicleColor = eventData.TryGetValue($"{relevantEventPrefix}.TrafficCar.VehicleColor", out string vehicleColorValue) ? vehicleColorValue : "Unknown";
 
             // 8- VehicleType
             string vehicleType = eventData.TryGetValue($"{relevantEventPrefix}.TrafficCar.Category", out string vehicleTypeValue) ? vehicleTypeValue : "Unknown";
