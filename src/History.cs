@@ -568,11 +568,9 @@ namespace BRARANIX
 
 
             // If the setting is null, the "en" culture is used.
-            string c = BRARANIX.Properties.Settings.Default.DefaultC ?? "en";
-
             // This must run before the search, because the date parameters are formatted with the
             // current thread culture.
-            CultureHelper.SetGregorianCulture(c);
+            CultureHelper.SetGregorianCulture(BRARANIX.Properties.Settings.Default.DefaultC ?? "en");
 
 
             this.SearchEvents1();
@@ -615,9 +613,7 @@ namespace BRARANIX
 
         private void button2_Click(object sender, EventArgs e)
         {
-            string c = BRARANIX.Properties.Settings.Default.DefaultC ?? "en";
-
-            CultureHelper.SetGregorianCulture(c);
+            CultureHelper.SetGregorianCulture(BRARANIX.Properties.Settings.Default.DefaultC ?? "en");
             string selectedType = comboBox2.SelectedItem?.ToString();
 
             // The cases must match the literal item texts added in InitializeReportUI. Any other

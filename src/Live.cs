@@ -512,10 +512,9 @@ namespace BRARANIX
 
                         dataGridView2.Rows.Insert(0, dataForGrid);
 
-                        int rowIndex = 0;
                         string plateColor = rowData.Last().ToLower();
                         // Column 3 is PlateNumber, and the row just inserted is always at index 0.
-                        DataGridViewCell plateCell = dataGridView2.Rows[rowIndex].Cells[3];
+                        DataGridViewCell plateCell = dataGridView2.Rows[0].Cells[3];
 
                         switch (plateColor)
                         {
@@ -604,12 +603,11 @@ namespace BRARANIX
                 PreAuthenticate = true,
                 UseDefaultCredentials = false
             };
-            var client = new HttpClient(handler)
+            return new HttpClient(handler)
             {
                 BaseAddress = new Uri(baseAddress),
                 Timeout = System.Threading.Timeout.InfiniteTimeSpan
             };
-            return client;
         }
 
         // =============================================================
@@ -852,8 +850,7 @@ namespace BRARANIX
                 }
 
                 // 4. استخراج الترويسات
-                int headerDataStart = headerSearchStart;
-                int headersLength = headerEnd - headerDataStart;
+                int headersLength = headerEnd - headerSearchStart;
 
                 if (headersLength < 0)
                 {
@@ -865,7 +862,7 @@ namespace BRARANIX
                     continue;
                 }
 
-                string headersString = Encoding.ASCII.GetString(currentBuffer, headerDataStart, headersLength);
+                string headersString = Encoding.ASCII.GetString(currentBuffer, headerSearchStart, headersLength);
                 var headers = ParseHeaders(headersString);
 
                 int contentLength = 0;
@@ -1204,8 +1201,7 @@ namespace BRARANIX
 
             // Stop completes synchronously, so the new stream starts right away. The await below
             // lasts as long as the stream does, and a later selection cancels it through _cts.
-            var selectedItem = comboBox1.SelectedItem;
-            ADDcamera selectedCamera = selectedItem as ADDcamera;
+            ADDcamera selectedCamera = comboBox1.SelectedItem as ADDcamera;
 
             if (selectedCamera != null)
             {
