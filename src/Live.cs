@@ -4,29 +4,26 @@ using System.ComponentModel;
 using System.Data;
 using System.Data.SQLite;
 using System.Drawing;
-using System.IO; // تأكد من وجوده لـ Path و Stream
+using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Http; // تأكد من وجوده لـ HttpClient
+using System.Net.Http;
 using System.Net.Http.Headers;
-using System.Runtime.InteropServices; // تأكد من وجوده لـ DllImport
-using System.Text; // تأكد من وجوده لـ StringBuilder و Encoding
-using System.Threading; // تأكد من وجوده لـ CancellationTokenSource
+using System.Runtime.InteropServices;
+using System.Text;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using Newtonsoft.Json; // تأكد من وجوده لـ JsonConvert
-using Vlc.DotNet.Forms; // تأكد من وجوده لـ VlcControl
+using Newtonsoft.Json;
+using Vlc.DotNet.Forms;
 using BRARANIX.Properties;
 using NPOI.SS.UserModel;
 using NPOI.XSSF.UserModel;
-using System.Diagnostics;                     // لـ Stopwatch
+using System.Diagnostics;
 using System.Globalization;
 
 namespace BRARANIX
 {
-    // =============================================================
-    // BRARANIX.Live Class – Optimized for Reliable Live Streaming
-    // =============================================================
     public partial class Live : UserControl
     {
         private const int WM_SETREDRAW = 11;
@@ -35,7 +32,7 @@ namespace BRARANIX
         private static extern IntPtr SendMessage(IntPtr hWnd, int msg, IntPtr wParam, IntPtr lParam);
 
         private bool isRecording = false;
-        private Uri currentStreamUri = null; // هذا هو المهم!
+        private Uri currentStreamUri = null;
 
         private List<ADDcamera> _camerasList; // Stores a list of cameras
         private VlcControl vlcControl;
@@ -69,7 +66,7 @@ namespace BRARANIX
             // =====================================================
             _uiUpdateTimer = new System.Windows.Forms.Timer
             {
-                Interval = 500 // Update every 500ms (adjust as needed)
+                Interval = 500 // Update every 500ms
             };
             // The Forms timer ticks on the UI thread, so the grid is only touched there while
             // background threads fill _eventBuffer. Ticks begin only once the message loop runs,
@@ -167,7 +164,6 @@ namespace BRARANIX
                 else
                 {
                     this.vlcControl.Stop();
-                    // You should also reset currentStreamUri here
                     this.currentStreamUri = null;
                     MessageBox.Show("RTSP link is empty for the selected camera.", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 }
@@ -186,7 +182,7 @@ namespace BRARANIX
             {
                 saveDialog.Filter = "MP4 File (*.mp4)|*.mp4|AVI File (*.avi)|*.avi";
                 saveDialog.Title = "Choose where to save the video";
-                saveDialog.FileName = $"REC_{DateTime.Now:yyyyMMdd_HHmmss}.mp4"; // تغيير الاسم ليتناسب مع MP4 كافتراضي
+                saveDialog.FileName = $"REC_{DateTime.Now:yyyyMMdd_HHmmss}.mp4";
 
                 if (saveDialog.ShowDialog() == DialogResult.OK)
                 {
@@ -201,7 +197,7 @@ namespace BRARANIX
                     };
 
                     vlcControl.Stop();
-                    vlcControl.Play(this.currentStreamUri, options); // استخدم الـ currentStreamUri مباشرة هنا أيضًا
+                    vlcControl.Play(this.currentStreamUri, options);
 
                     isRecording = true;
                     button2.BackgroundImage = Resources.video_camera__1_;
@@ -1003,7 +999,6 @@ namespace BRARANIX
 
                     this.BeginInvoke(new Action(() =>
                     {
-                        // Assume 'pictureBox1' is your PictureBox component
                         pictureBox1.Image?.Dispose(); // Dispose previous image
                         pictureBox1.Image = img;
                     }));
