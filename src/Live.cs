@@ -805,11 +805,7 @@ namespace BRARANIX
                 if (boundaryStart == -1)
                 {
                     boundaryStart = IndexOfSequence(currentBuffer, boundaryBytes, 0);
-                    if (boundaryStart == 0) // إذا كان الحد موجودًا في بداية الـ buffer
-                    {
-                        isInitialBoundary = true;
-                    }
-                    else if (boundaryStart == -1)
+                    if (boundaryStart == -1)
                     {
                         // لم يتم العثور على أي حدود
                         if (currentBuffer.Length < Math.Max(boundaryBytes.Length, crlfBoundaryBytes.Length) * 2)
